@@ -1,0 +1,23 @@
+using System;
+using System.Globalization;
+using UI_Main.Resources;
+
+namespace LocResExample {
+    // Usage: LocResExample [culture [name ...]]
+    internal static class Program {
+        private static void Main(string[] args) {
+            if (args.Length > 0) {
+                LocRes.Culture = new CultureInfo(args[0]);
+            }
+
+            Console.WriteLine("App icon: {0}x{1}", LocRes.App.Width, LocRes.App.Height);
+            Console.WriteLine("ANTI_VIRUS: {0}", LocRes.ANTI_VIRUS);
+            Console.WriteLine("FIREWALL: {0}", LocRes.FIREWALL);
+
+            for (int i = 1; i < args.Length; i++) {
+                string text = LocRes.ResourceManager.GetString(args[i], LocRes.Culture);
+                Console.WriteLine(text != null ? args[i] + ": " + text : "No resource is named " + args[i] + ".");
+            }
+        }
+    }
+}

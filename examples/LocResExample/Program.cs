@@ -10,7 +10,8 @@ namespace LocResExample {
                 LocRes.Culture = new CultureInfo(args[0]);
             }
 
-            Console.WriteLine("App icon: {0}x{1}", LocRes.App.Width, LocRes.App.Height);
+            var icon = LocRes.App;
+            Console.WriteLine("App icon: {0}x{1}", icon.Width, icon.Height);
             Console.WriteLine("ANTI_VIRUS: {0}", LocRes.ANTI_VIRUS);
             Console.WriteLine("FIREWALL: {0}", LocRes.FIREWALL);
 

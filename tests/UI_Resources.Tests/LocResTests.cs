@@ -47,8 +47,9 @@ namespace UI_Resources.Tests {
 
         [Fact]
         public void EveryStringPropertyHasText() {
-            var missing = StringProperties().Where(p => string.IsNullOrEmpty((string)p.GetValue(null))).Select(p => p.Name).ToList();
-            Assert.Equal(775, StringProperties().Length);
+            var properties = StringProperties();
+            var missing = properties.Where(p => string.IsNullOrEmpty((string)p.GetValue(null))).Select(p => p.Name).ToList();
+            Assert.Equal(775, properties.Length);
             Assert.True(missing.Count == 0, "No text: " + string.Join(", ", missing));
         }
 

@@ -20,6 +20,8 @@ namespace UI_Resources.Tests {
         public void TypedPropertiesReadTheResxAndFormat() {
             Assert.Equal("Add", LocRes.ADD);
             Assert.Equal("Signature version: 1.2.3", string.Format(LocRes.IDS_AV_SIGNATURE_VERSION_FMT, "1.2.3"));
+            Assert.Equal("10.12.2026 14:05", string.Format(new CultureInfo("de-DE"), LocRes.IDS_FORMAT_DATE_PLUS_TIME_SHORT,
+                new DateTime(2026, 12, 10, 14, 5, 0)));
         }
 
         [Fact]

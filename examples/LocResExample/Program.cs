@@ -16,8 +16,8 @@ namespace LocResExample {
             Console.WriteLine("FIREWALL: {0}", LocRes.FIREWALL);
 
             for (int i = 1; i < args.Length; i++) {
-                string text = LocRes.ResourceManager.GetString(args[i], LocRes.Culture);
-                Console.WriteLine(text != null ? args[i] + ": " + text : "No resource is named " + args[i] + ".");
+                object value = LocRes.ResourceManager.GetObject(args[i], LocRes.Culture);
+                Console.WriteLine(value != null ? args[i] + ": " + value : "No resource is named " + args[i] + ".");
             }
         }
     }
